@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Media;
+
+namespace NavInfrastructure
+{
+    internal static class CommandHelper
+    {
+        internal static Window GetTopWindow(DependencyObject window)
+        {
+            DependencyObject parent = VisualTreeHelper.GetParent(window);
+            Window win = parent as Window;
+
+            if (win == null)
+            {
+                win = GetTopWindow(parent);
+            }
+            return win;
+        }
+    }
+}
