@@ -11,7 +11,7 @@ using System.Windows.Xps.Serialization;
 using System.Reflection;
 using System.Runtime.Remoting;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace NavInfrastructure
 {

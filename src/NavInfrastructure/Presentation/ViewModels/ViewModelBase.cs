@@ -3,7 +3,7 @@ using System.Linq;
 using Microsoft.Practices.Prism.ViewModel;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace NavInfrastructure
 {
