@@ -21,6 +21,11 @@ namespace NavInfrastructure.Tests
 
             Assert.True(dirty.Cancel);
             Assert.False(clean.Cancel);
+
+            dirty.IsDirty = false;
+            GlobalCommand.CloseAllDocumets.Execute(null);
+
+            Assert.False(dirty.Cancel);
         }
 
         private class DocumentViewModel : ViewModelBase

@@ -219,7 +219,7 @@ namespace NavInfrastructure
             {
                 FrameworkContentElement fceItem = item.Document;
 
-                if (fceItem != null)
+                if (fceItem != null && e.Parameter != null)
                 {
                     try
                     {

@@ -62,6 +62,10 @@ namespace NavInfrastructure
             {
                 this.cancel = true;
             }
+            else
+            {
+                this.cancel = false;
+            }
             if (!cancel && viewTarget != null)
             {
                 GlobalCommand.CloseAllDocumets.UnregisterCommand(this.KillingCommand);
