@@ -214,7 +214,7 @@ namespace NavInfrastructure
 
             IInputElement targetItem = FocusManager.GetFocusedElement(window);
             dynamic item = targetItem;
-            Type itemType = ListTypesPrint.FirstOrDefault(f1=>f1 == targetItem.GetType());
+            Type itemType = ListTypesPrint.FirstOrDefault(type=>type == targetItem.GetType());
             if(itemType != null)
             {
                 FrameworkContentElement fceItem = item.Document;

@@ -19,16 +19,16 @@ namespace NavInfrastructure
         public object Convert(object value, Type targetType,
                               object parameter, System.Globalization.CultureInfo culture)
         {
-            string pathimagesorce = (string)value;
-            if (string.IsNullOrEmpty(pathimagesorce))
+            string pathImageSource = (string)value;
+            if (string.IsNullOrEmpty(pathImageSource))
                 if (parameter != null)
-                    pathimagesorce = parameter as string;
+                    pathImageSource = parameter as string;
                 else
-                    pathimagesorce = @"/NavInfrastructure;component/Images/folder.png";
+                    pathImageSource = @"/NavInfrastructure;component/Images/folder.png";
 
             return new Image
             {
-                Source = new BitmapImage(new System.Uri(pathimagesorce, System.UriKind.Relative)),
+                Source = new BitmapImage(new System.Uri(pathImageSource, System.UriKind.Relative)),
                 Height = 20,
                 Width = 20,
             };

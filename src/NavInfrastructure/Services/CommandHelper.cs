@@ -5,9 +5,9 @@ namespace NavInfrastructure
 {
     internal static class CommandHelper
     {
-        internal static Window GetTopWindow(DependencyObject window)
+        internal static Window GetTopWindow(DependencyObject element)
         {
-            DependencyObject parent = VisualTreeHelper.GetParent(window);
+            DependencyObject parent = VisualTreeHelper.GetParent(element);
             Window win = parent as Window;
 
             if (win == null)

@@ -41,15 +41,15 @@ namespace NavInfrastructure
             PackageStore.AddPackage(uri, package);
 
             //XPS ドキュメント作成
-            XpsDocument document1 = new XpsDocument(package, CompressionOption.SuperFast, uri.OriginalString);
+            XpsDocument xpsDocument = new XpsDocument(package, CompressionOption.SuperFast, uri.OriginalString);
 
             //XPS シリアライズマネージャー作成
-            XpsSerializationManager serializationManger =
-                    new XpsSerializationManager(new XpsPackagingPolicy(document1), false);
+            XpsSerializationManager serializationManager =
+                    new XpsSerializationManager(new XpsPackagingPolicy(xpsDocument), false);
 
-            serializationManger.SaveAsXaml(((IDocumentPaginatorSource)flowDocument).DocumentPaginator);
+            serializationManager.SaveAsXaml(((IDocumentPaginatorSource)flowDocument).DocumentPaginator);
 
-            return document1.GetFixedDocumentSequence();
+            return xpsDocument.GetFixedDocumentSequence();
         }
 
         public static void PrintDocument(FrameworkContentElement document)

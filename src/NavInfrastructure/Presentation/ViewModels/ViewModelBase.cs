@@ -13,7 +13,7 @@ namespace NavInfrastructure
     /// </summary>
     public abstract class ViewModelBase : NotificationObject
     {
-        private bool _idDirty = false;
+        private bool _isDirty = false;
         private DelegateCommand _killingCommand;
         protected bool cancel = false;
         protected ViewModelBase() 
@@ -26,12 +26,12 @@ namespace NavInfrastructure
         /// </summary>
         public bool IsDirty 
         {
-            get { return _idDirty;}
+            get { return _isDirty;}
             set
             {
-                if (_idDirty != value)
+                if (_isDirty != value)
                 {
-                    _idDirty = value;
+                    _isDirty = value;
                     this.RaisePropertyChanged("IsDirty");
                 }
             }
