@@ -16,11 +16,9 @@ namespace NavInfrastructure
             // Guard clause
             if (document == null)
                 throw new ArgumentNullException("document");
-       
-            FlowDocument flowDocument = document;
 
             //FlowDocument最大化
-            flowDocument.ColumnWidth = double.PositiveInfinity;
+            document.ColumnWidth = double.PositiveInfinity;
 
             //MemoryStreamオブジェクト
             MemoryStream ms = new MemoryStream();
@@ -47,7 +45,7 @@ namespace NavInfrastructure
             XpsSerializationManager serializationManager =
                     new XpsSerializationManager(new XpsPackagingPolicy(xpsDocument), false);
 
-            serializationManager.SaveAsXaml(((IDocumentPaginatorSource)flowDocument).DocumentPaginator);
+            serializationManager.SaveAsXaml(((IDocumentPaginatorSource)document).DocumentPaginator);
 
             return xpsDocument.GetFixedDocumentSequence();
         }
@@ -60,8 +58,7 @@ namespace NavInfrastructure
             //印刷OK
             if (pd.ShowDialog().Value == true)
             {
-                FrameworkContentElement doc = document;
-                pd.PrintDocument(((IDocumentPaginatorSource)doc).DocumentPaginator, doc.Name);
+                pd.PrintDocument(((IDocumentPaginatorSource)document).DocumentPaginator, document.Name);
             }
         }
          

@@ -56,8 +56,7 @@ namespace NavInfrastructure.Prism
         //     Создает новый регион для ToolBarTray.
         protected override IRegion CreateRegion()
         {
-            IRegion region = new AllActiveRegion();
-            return region;
+            return new AllActiveRegion();
         }
 
     }
